@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SummaryControler : MonoBehaviour
+{
+    public GameObject OnTimeAtackObject;
+
+    void OnEnable()
+    { OnTimeAtackObject.SetActive(SingletonBehaviour<GameplayManager>.Instance.type == GameplayManager.GameplayMode.TIME_ATACK);
+        
+    }
+}
