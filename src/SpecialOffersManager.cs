@@ -46,7 +46,14 @@ public class SpecialOffersManager : SingletonBehaviour<SpecialOffersManager> {
 
 	public bool SetupIfPromotedForSale(PlayerItem item,bool status)
 	{
-		return false;
+		if (!item.is_promoted_to_be_on_sale || item.possesion)
+			return false;
+
+		item.is_on_sale = status;
+		PromotionButton.item = item;
+		PromotionButton.Setup ();
+		buyListenerForCarSaleWindow.item = item;
+		return true;
 	}
 
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DriftOutput : MonoBehaviour
+{
+	public static float currentSpinPoint;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MeshSpoot : MonoBehaviour
+{
+	public bool achieved;
+}

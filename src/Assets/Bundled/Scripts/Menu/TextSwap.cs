@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TextSwap : MonoBehaviour
+{
+	public void Swap(string text)
+	{
+		GetComponent<TextMesh>().text = text;
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BuyListener : MonoBehaviour {
+
+	public PlayerItem item;
+
+	public void Refresh()
+	{
+		GetComponent<TextMesh> ().text = item.price.ToString ();
+	}
+}

@@ -1,0 +1,7 @@
+public enum ItemType {
+	CAR_UPGRADE, SPOILERS, CAR, RIMS, RIM_MATERIAL, RIM_SIZE
+}
+
+public enum SelectType {
+	NEXT, PREVIOUS, SET_CURRENT_SELECTOR
+}
