@@ -76,6 +76,9 @@ public class ConfigTests : GameTest
 		Engine.Frame(0.1f);
 		Assert.False(button.gameObject.activeSelf);
 		Assert.False(truck.is_on_sale);
+		NewLaunch();
+		Assert.False(ResourcesManager.first_inicialization);
+		Assert.True(ResourcesManager.ready_first_inicialization);
 	}
 
 	[Theory]

@@ -24,8 +24,6 @@ public class GameTest : IDisposable
 		IAP.androidPurchasedItems.Clear();
 		IAP.purchasesGoThrough = false;
 		Supersonic.adsAvailable = AdColony.adsAvailable = true;
-		AdColony.OnVideoFinished = null;
-		SelectVisual.CloseOthersAction = delegate {};
 		ShowAdvertManager.SomeInterestitialWasWatched = 0;
 	}
 

@@ -160,6 +160,9 @@ public class MenuTests : GameTest
 		Assert.False(buyListener.gameObject.activeSelf);
 		Assert.Equal("locked unlocked ", seen);
 		next.OnTouch();
+		previous.toShow[0].transform.parent = previous.transform;
+		Object.Destroy(previous.gameObject);
+		Engine.Frame(0.1f);
 		current.OnTouch();
 		Assert.Equal(new[] { true, false, false }, garage.cars.Select(car => car.carControl.activeSelf));
 		Assert.True(current.toShow[0].activeSelf);

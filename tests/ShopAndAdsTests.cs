@@ -149,9 +149,12 @@ public class ShopAndAdsTests : GameTest
 		Supersonic.adsAvailable = false;
 		VideoAdsController videos = Videos(results);
 		videos.ShowVideoAd(PluginsConfiguration.VideoAdsZones.defaultZone, true);
+		Engine.Clear();
+		videos = Videos(results);
+		videos.ShowVideoAd(PluginsConfiguration.VideoAdsZones.defaultZone, true);
 		AdColony.adsAvailable = false;
 		videos.ShowVideoAd(PluginsConfiguration.VideoAdsZones.defaultZone, true);
-		Assert.Equal(new[] { "watched", "failed" }, results);
+		Assert.Equal(new[] { "watched", "watched", "failed" }, results);
 	}
 
 	[Fact]

@@ -75,6 +75,13 @@ namespace UnityEngine
 		}
 	}
 
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message)
+		{
+		}
+	}
+
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
@@ -171,7 +178,8 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if(destroyed || activeSelf == value) return;
+			if(destroyed) throw new MissingReferenceException("SetActive on a destroyed GameObject");
+			if(activeSelf == value) return;
 			bool wasActive = activeInHierarchy;
 			activeSelf = value;
 			if(activeInHierarchy) Engine.Activate(this);

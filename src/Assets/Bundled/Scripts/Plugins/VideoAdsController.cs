@@ -60,6 +60,12 @@ public class VideoAdsController : SingletonBehaviour<VideoAdsController>
 		if(!GameSettings.IS_PAID_USER) StartCoroutine("WaitForFirstVideoCouritine");
 		else waitForFirstVideo = false;
 	}
+
+	private void OnDestroy()
+	{
+		AdColony.OnVideoFinished -= OnAdColonyVideoFinished;
+		ResourcesManager.OnResourcesUpdated -= SetProbability;
+	}
 	#endregion
 
 	private void SetProbability()

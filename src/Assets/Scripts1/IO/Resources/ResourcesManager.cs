@@ -22,8 +22,8 @@ public class ResourcesManager : ResourcesData
 		{
 			if (!_fi_inicialized)
 			{
-				_first_inicialization = PlayerPrefsX.GetBool(prefix + "ready_first_inicialization", true);
-				PlayerPrefsX.SetBool(prefix + "ready_first_inicialization", false);
+				_first_inicialization = PlayerPrefsX.GetBool(prefix + "first_inicialization", true);
+				PlayerPrefsX.SetBool(prefix + "first_inicialization", false);
 
 				_fi_inicialized = true;
 			}
