@@ -36,7 +36,7 @@ public class Spoot : MonoBehaviour, IComparable<Spoot>
 		{
 			sign.GetComponent<MeshSpoot>().achieved = true;
 			if(choragiew) choragiew.gameObject.SetActive(false);
-			time -= Time.deltaTime * 1f;
+			time -= Time.deltaTime;
 			if(time < 0f) Destroy(gameObject);
 		}
 	}

@@ -22,7 +22,7 @@ public class Sinus : MonoBehaviour
 		for(int i = 0; i < 10000; i++)
 		{
 			samplePhase += increment;
-			Debug.DrawRay(Vector3.up * Generate(samplePhase) + Vector3.right * (float)i / 10000f, Vector3.up / 5000f);
+			Debug.DrawRay(Vector3.up * Generate(samplePhase) + Vector3.right * i / 10000f, Vector3.up / 5000f);
 		}
 	}
 

@@ -91,8 +91,7 @@ public class ResourcesManager : ResourcesData
         }
         else
         {
-            object rawResult = (MiniJSON.Json.Deserialize(www.text));
-            Dictionary<string, object> result = rawResult as Dictionary<string, object>;
+            Dictionary<string, object> result = MiniJSON.Json.Deserialize(www.text) as Dictionary<string, object>;
 
             if (result.ContainsKey("defaults"))
             {
