@@ -27,7 +27,7 @@ public class SocialButton : MenuButton {
 
 	void Faild()
 	{
-		Stuff.MaterialUtilities.MainColor (ButtonGFX,new Color(1,0,0));
+		Stuff.MaterialUtilities.MainColor (ButtonGFX,Color.red);
 
 		ButtonGFX.SetActive (true);
 		LoadGFX.SetActive (false);

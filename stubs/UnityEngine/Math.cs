@@ -93,6 +93,11 @@ namespace UnityEngine
 		{
 			get { return new Color(1f, 1f, 1f); }
 		}
+
+		public static Color red
+		{
+			get { return new Color(1f, 0f, 0f); }
+		}
 	}
 
 	public static class Mathf
