@@ -22,8 +22,8 @@ public class TimeControler {
 		}
 	}
 
-	public static void BuyPernamentMultiplayer(float multiplayer)
+	public static void BuyPermanentMultiplier(float multiplier)
 	{
-		PlayerPrefs.SetFloat("pernament_multiplayer", multiplayer);
+		PlayerPrefs.SetFloat("pernament_multiplayer", multiplier);
 	}
 }

@@ -100,7 +100,7 @@ public class VideoAdsController : SingletonBehaviour<VideoAdsController>
 		}
 	}
 
-	public void CallVideoAddWatched()
+	public void CallVideoAdWatched()
 	{
 		OnVideoAdWatched();
 	}

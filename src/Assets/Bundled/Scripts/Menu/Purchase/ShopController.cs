@@ -25,7 +25,7 @@ public class ShopController : SingletonBehaviour<ShopController>
 				{
 					Score.cash += 2500;
 					GameSettings.IS_PAID_USER = true;
-					TimeControler.BuyPernamentMultiplayer(2f);
+					TimeControler.BuyPermanentMultiplier(2f);
 				} 
 			} 
 		},
@@ -39,7 +39,7 @@ public class ShopController : SingletonBehaviour<ShopController>
 				{
 					Score.cash += 5000;
 					GameSettings.IS_PAID_USER = true;
-					TimeControler.BuyPernamentMultiplayer(4f);
+					TimeControler.BuyPermanentMultiplier(4f);
 				} 
 			}
 		},

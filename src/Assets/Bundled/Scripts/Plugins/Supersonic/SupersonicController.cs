@@ -93,7 +93,7 @@ public class SupersonicController : SingletonBehaviour<SupersonicController>
 	{
 		if(showDebug)Debug.Log("Supersonic: reward video watched");
 		rewardVideoWatched = true;
-		SingletonBehaviour<VideoAdsController>.Instance.CallVideoAddWatched();
+		SingletonBehaviour<VideoAdsController>.Instance.CallVideoAdWatched();
 	}
 	
 	//Called when there are no more reward videos available
